@@ -41,10 +41,11 @@ namespace WinToolkit
 
         public static void Add(TempObject to)
         {
-            // Duplicate check ignores case, so "C:\Temp" and "c:\temp" count as one entry. It runs
-            // outside the lock, so two threads can still both add the same path.
-            if (TempList.Any(t => t.Path.ToUpper() == to.Path.ToUpper()))
-                return;
+            // Duplicate check ignores case, so "C:\Temp" and "c:\temp" count as one entry. It takes
+            // the lock apart from the add, so two threads can still both add the same path.
+            lock (TempList)
+                if (TempList.Any(t => t.Path.ToUpper() == to.Path.ToUpper()))
+                    return;
 
             // A directory entry's folder is created when it is registered, if it does not exist
             // yet.

@@ -36,10 +36,10 @@ namespace WinToolkit
         }
         protected override void OnListChanged(ListChangedEventArgs e)
         {
-            if (ctx == null)
+            if (ctx == null || SynchronizationContext.Current == ctx)
                 BaseListChanged(e);
             else
-                ctx.Send(x => BaseListChanged(e), null);
+                ctx.Post(x => BaseListChanged(e), null);
         }
         private void BaseListChanged(ListChangedEventArgs e)
         {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using WinToolkit;
 using Xunit;
 
@@ -10,13 +11,13 @@ public class BindingListTests
 {
     class RecordingContext : SynchronizationContext
     {
-        public bool Sending;
+        public bool Posting;
 
-        public override void Send(SendOrPostCallback d, object state)
+        public override void Post(SendOrPostCallback d, object state)
         {
-            Sending = true;
+            Posting = true;
             d(state);
-            Sending = false;
+            Posting = false;
         }
     }
 
@@ -48,11 +49,36 @@ public class BindingListTests
         ThreadedBindingList<int> list = new ThreadedBindingList<int>();
         SynchronizationContext.SetSynchronizationContext(previous);
         List<bool> raisedInContext = new List<bool>();
-        list.ListChanged += (sender, e) => raisedInContext.Add(context.Sending);
+        list.ListChanged += (sender, e) => raisedInContext.Add(context.Posting);
 
         list.Add(1);
 
         Assert.Equal(new[] { true }, raisedInContext);
+    }
+
+    [Fact]
+    public void ThreadedBindingList_lets_its_context_thread_take_the_lock_while_a_worker_removes()
+    {
+        SynchronizationContext previous = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        ThreadedBindingList<int> list = new ThreadedBindingList<int> { 1 };
+        ManualResetEvent locked = new ManualResetEvent(false);
+        Thread worker = new Thread(() => { lock (list) { locked.Set(); list.Remove(1); } });
+        worker.Start();
+        locked.WaitOne();
+
+        bool entered = Monitor.TryEnter(list, 5000);
+        if (entered)
+        {
+            list.Add(2);
+            Monitor.Exit(list);
+        }
+        while (worker.IsAlive)
+            Application.DoEvents();
+        SynchronizationContext.SetSynchronizationContext(previous);
+
+        Assert.True(entered);
+        Assert.Equal(new[] { 2 }, list);
     }
 
     [Fact]

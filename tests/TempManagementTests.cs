@@ -82,4 +82,15 @@ public class TempManagementTests
         string[] mine = { kept, gone, file, goneFile, argument };
         Assert.Equal(new[] { kept, file }, TempManagement.TempList.Select(t => t.Path).Where(mine.Contains));
     }
+
+    [Fact]
+    public void Add_succeeds_while_DeleteAll_removes_entries()
+    {
+        for (int i = 0; i < 5000; i++)
+        {
+            TempManagement.Add(new TempProcess("tool.exe", "/run " + Guid.NewGuid()));
+            if (i % 20 == 0)
+                TempManagement.DeleteAll();
+        }
+    }
 }
