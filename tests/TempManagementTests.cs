@@ -72,7 +72,8 @@ public class TempManagementTests
 
         TempManagement.DeleteAll();
 
-        // The list may send its changes to a form's context on this thread, so pump messages.
+        // DeleteAll runs on its own thread, so wait for it, delivering what it posts to a form's
+        // context on this thread.
         DateTime end = DateTime.Now.AddSeconds(10);
         while (Listed(argument) != null && DateTime.Now < end)
         {
