@@ -27,16 +27,16 @@ namespace WinToolkit
 
         #endregion
 
-        private static Action cMyAction;
+        private static Action deleteAllAction;
 
         public static void DeleteAll()
         {
-            if (cMyAction == null)
-                cMyAction = new Action(_DeleteAll);
+            if (deleteAllAction == null)
+                deleteAllAction = new Action(_DeleteAll);
 
             // Runs on a new thread on every call, so two calls can walk the list at the same time.
-            Thread sortThread = new Thread(cMyAction.Invoke);
-            sortThread.Start();
+            Thread deleteThread = new Thread(deleteAllAction.Invoke);
+            deleteThread.Start();
         }
 
         public static void Add(TempObject to)
