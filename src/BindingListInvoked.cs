@@ -19,7 +19,7 @@ namespace WinToolkit
         public BindingListInvoked()
         { }
 
-        /// <param name="invoke"> It's most common to set "this" (the Form you are in) # invoke</param>
+        /// <param name="invoke"> It's most common to set "this" (the Form you are in)</param>
         public BindingListInvoked(ISynchronizeInvoke invoke)
         {
             this._invoke = invoke;

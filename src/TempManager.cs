@@ -17,7 +17,7 @@ namespace WinToolkit
     /// </summary>
     public static class TempManagement
     {
-        #region Attriubtes
+        #region Attributes
 
         /// <summary>
         /// Lock this list around every add and remove; DeleteAll works on a snapshot taken under
